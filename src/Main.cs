@@ -233,7 +233,7 @@ public class Main : MonoBehaviour
             clone8.transform.parent = parent.transform;
         }
         //Store the current position to the local vector3 "pos"
-        Vector3 pos = GetComponent<Renderer>().transform.position;
+        Vector3 pos = transform.position;
         float x1 = pos.x;
         float z1 = pos.z;
         if (x1 >= xmax)
