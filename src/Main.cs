@@ -248,12 +248,12 @@ public class Main : MonoBehaviour
         }
         if (z1 >= zmax)
         {
-            transform.position = pos - new Vector3(0, 0, zmax);
+            transform.position = transform.position - new Vector3(0, 0, zmax);
             parent.transform.position = parent.transform.position - new Vector3(0, 0, zmax);
         }
         if (z1 <= -zmax)
         {
-            transform.position = pos + new Vector3(0, 0, zmax);
+            transform.position = transform.position + new Vector3(0, 0, zmax);
             parent.transform.position = parent.transform.position + new Vector3(0, 0, zmax);
         }
         // Options 1 to 3 spin the camera at 30, 80 or 200 degrees per second, and options 4 to 6
