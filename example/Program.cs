@@ -11,7 +11,6 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Launch();
         Print();

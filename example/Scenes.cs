@@ -20,7 +20,7 @@ public static class Scenes
     private static readonly AudioClip hit = new AudioClip();
 
     // A round that has no hit ends after this much game time.
-    public const float roundCap = 300;
+    private const float roundCap = 300;
 
     // The scene built last.
     private static string built;
