@@ -151,7 +151,7 @@ public static class Scenes
 
         Background switcher = new GameObject("Background").AddComponent<Background>();
         switcher.background_ = background;
-        foreach (char c in "abcdefghijklmn") typeof(Background).GetField(c.ToString()).SetValue(switcher, backgrounds[c - 'a']);
+        foreach (char c in "abcdefghijklmn") Assign(switcher, c.ToString(), backgrounds[c - 'a']);
 
         GameObject flow = new GameObject("UVFlow");
         UVflow scroll = flow.AddComponent<UVflow>();
@@ -179,12 +179,12 @@ public static class Scenes
         options.buttonDown = click;
         for (int n = 1; n <= 8; n++)
         {
-            Set(options, "text" + n, Label("Text" + n, optionNames[n - 1]));
-            Set(options, "toggle" + n, Control<Toggle>("Toggle" + n));
+            Assign(options, "text" + n, Label("Text" + n, optionNames[n - 1]));
+            Assign(options, "toggle" + n, Control<Toggle>("Toggle" + n));
             Dropdown dropdown = Control<Dropdown>("Dropdown" + n);
             dropdown.options = Options(optionLevels[n - 1]);
-            Set(options, "dropdown" + n, dropdown);
-            ((Dropdown.OptionDataList)typeof(MoreOptions).GetField("text" + n + "_").GetValue(options)).options = Options(optionLevelsChinese[n - 1]);
+            Assign(options, "dropdown" + n, dropdown);
+            Assign(options, "text" + n + "_", new Dropdown.OptionDataList { options = Options(optionLevelsChinese[n - 1]) });
         }
     }
 
@@ -286,7 +286,7 @@ public static class Scenes
             pursuer.transform.position = new Vector3(n % 2 == 0 ? 20 : -20, 1, n > 2 ? 20 : -20);
             pursuer.AddComponent<Rigidbody>();
             pursuer.AddComponent<Collider>();
-            Set(options, "pursuer" + n, pursuer);
+            Assign(options, "pursuer" + n, pursuer);
         }
 
         GameObject recovery = new GameObject("Recovery");
@@ -305,9 +305,9 @@ public static class Scenes
         for (int n = 1; n <= 8; n++)
         {
             GameObject slot = new GameObject("Option" + n);
-            Set(settlement, "option" + n + "_", slot.AddComponent<Button>());
-            Set(settlement, "option" + n + "__", slot.AddComponent<Text>());
-            Set(settlement, "option" + n + "___", slot);
+            Assign(settlement, "option" + n + "_", slot.AddComponent<Button>());
+            Assign(settlement, "option" + n + "__", slot.AddComponent<Text>());
+            Assign(settlement, "option" + n + "___", slot);
         }
     }
 
@@ -333,7 +333,7 @@ public static class Scenes
         return label;
     }
 
-    private static void Set(object script, string field, object value)
+    private static void Assign(object script, string field, object value)
     {
         script.GetType().GetField(field).SetValue(script, value);
     }
