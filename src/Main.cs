@@ -194,9 +194,6 @@ public class Main : MonoBehaviour
             time += timeIncrement;
             speed += speedIncrement;
             control += controlIncrement;
-            // Velocity is set only at each speed step, and it points backwards along the object's
-            // forward direction.
-            GetComponent<Rigidbody>().velocity = transform.forward * -speed;
         }
         if (Input.GetKey(KeyCode.LeftArrow))
         {
@@ -207,6 +204,9 @@ public class Main : MonoBehaviour
         {
             transform.Rotate(Vector3.up * Time.deltaTime * control * option4_1);
         }
+        // Velocity points backwards along the object's forward direction, so the path follows each
+        // turn.
+        GetComponent<Rigidbody>().velocity = transform.forward * -speed;
         // Eight obstacles spawn in pairs on the four sides of a square of half-size distance
         // around the player, all offset by the same random x in [0, distance).
         if (timeline > nextObstacle)

@@ -29,11 +29,6 @@ public class SetUp : MonoBehaviour
         {
             Destroy(GameObject.Find("Directional Light").GetComponent<AudioListener>());
         }
-        // Unset keys read 0, which selects the first entry of each dropdown.
-        background.value = PlayerPrefs.GetInt("Background");
-        player.value = PlayerPrefs.GetInt("Player");
-        obstacle.value = PlayerPrefs.GetInt("Obstacle");
-
         if (PlayerPrefs.GetInt("Language") == 1)
         {
             background_.text = "背景";
@@ -50,6 +45,10 @@ public class SetUp : MonoBehaviour
             obstacle.ClearOptions();
             obstacle.AddOptions(obstacle__.options);
         }
+        // Unset keys read 0, which selects the first entry of each dropdown.
+        background.value = PlayerPrefs.GetInt("Background");
+        player.value = PlayerPrefs.GetInt("Player");
+        obstacle.value = PlayerPrefs.GetInt("Obstacle");
 
         AudioSource.PlayClipAtPoint(buttonDown, new Vector3(0, 0, 0));   //播放按钮按下音效
 

@@ -53,7 +53,9 @@ public class RoundTests
             Input.pointer = null;
         }
 
-        Scenes.Run(0.8f);
+        Input.keys.Add(KeyCode.RightArrow);
+        Scenes.Run(0.2f);
+        Input.keys.Clear();
         Assert.Equal(ball.transform.forward.x * -main.speed, ball.GetComponent<Rigidbody>().velocity.x, 4);
     }
 
