@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine;               //Allows us to use UnityEngine
 using System.Collections;        //Allows us to use Arrays
 using System.Collections.Generic; //Allows us to use Lists.
 
